@@ -3,8 +3,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using log4net;
 
-using Converter;
-
 namespace Converter
 {
     public static class datosConversion

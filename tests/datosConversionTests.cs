@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Converter;
 using Xunit;
 
 namespace Converter.Tests

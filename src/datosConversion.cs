@@ -48,7 +48,7 @@ namespace Converter
             Int32 tempPortInt;
             // If the value is missing or not a number, TryParse leaves tempPortInt at 0, so
             // FtpPort becomes 0.
-            bool conv=Int32.TryParse(tempPort, out tempPortInt);
+            Int32.TryParse(tempPort, out tempPortInt);
             FtpPort = tempPortInt;
 
             // An empty password is stored as null, so later code sees no password instead of an

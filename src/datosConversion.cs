@@ -44,12 +44,8 @@ namespace Converter
             FtpFtp = clsIni.IniReadValue("SqlConverter", "FTPFtp");
             FtpUser = clsIni.IniReadValue("SqlConverter", "FTPUser");
             FtpPwd = clsIni.IniReadValue("SqlConverter", "FtpPwd");
-            string tempPort =clsIni.IniReadValue("SqlConverter", "FTPPort");
-            Int32 tempPortInt;
-            // If the value is missing or not a number, TryParse leaves tempPortInt at 0, so
-            // FtpPort becomes 0.
-            Int32.TryParse(tempPort, out tempPortInt);
-            FtpPort = tempPortInt;
+            // If the value is missing or not a number, TryParse sets FtpPort to 0.
+            Int32.TryParse(clsIni.IniReadValue("SqlConverter", "FTPPort"), out FtpPort);
 
             // An empty password is stored as null, so later code sees no password instead of an
             // empty one.
